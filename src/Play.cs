@@ -201,7 +201,7 @@ public class Play : MonoBehaviour {
             }
 
 
-            else if (GUI.Button(new Rect(0, 250, 2000, 700), TransparentTouch))
+            else if (GUI.Button(new Rect(0, 250, 2000, 670), TransparentTouch))
             {
                 ElaveIslemler.flag = false;
                 AudioListener.volume = 1;

@@ -70,6 +70,7 @@ public class DrumTests
 
     [Theory]
     [InlineData("Settings", "click 645 995")]
+    [InlineData("Settings", "click 645 930")]
     [InlineData("esc", "click 1200 775")]
     public void RateOpensStorePage(string open, string tap)
     {
