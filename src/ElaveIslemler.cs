@@ -36,6 +36,7 @@ public class ElaveIslemler : MonoBehaviour
             else if (flag == false && Play.settingsFlag == true)
             {
                 Play.settingsFlag = !Play.settingsFlag;
+                Play.infoFlag = false;
                 flag = true;
                 Time.timeScale = 0f;
                 AudioListener.volume = 0;

@@ -223,6 +223,7 @@ public class Play : MonoBehaviour {
                 // from here.
                 ElaveIslemler.flag = true;
                 settingsFlag = false;
+                infoFlag = false;
             }
             else if (GUI.Button(new Rect(920, 920, 150, 150), Continue))
             {
