@@ -60,10 +60,10 @@ public class Play : MonoBehaviour {
     /// <summary>
     /// Static, but it depends on sharePluginClass having been set by Start.
     /// </summary>
-    public static void CallShare(string handline, string subject, string text)
+    public static void CallShare(string headline, string subject, string text)
     {
         Debug.Log("share call start");
-        sharePluginClass.CallStatic("share", handline, subject, text);
+        sharePluginClass.CallStatic("share", headline, subject, text);
         Debug.Log("share call end");
     }
 
